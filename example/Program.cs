@@ -1,4 +1,3 @@
-// The start: loads the plug-in, then plays a new game on the host.
 using System;
 using UnityEngine;
 using static UnityEngine.Object;
@@ -8,20 +7,18 @@ public static class Program {
 
     public static StartOfRound NewShip(params string[] unlockables) {
         DestroyAll();
-        var ship = new GameObject("HangarShip").transform;
-        ship.parent = new GameObject("Environment").transform;
-        ship.position = new(12, 1.5f, -4);
+        var ship = new GameObject("HangarShip");
+        ship.transform.parent = new GameObject("Environment").transform;
+        ship.transform.position = new(12, 1.5f, -4);
         var rack = new GameObject("NurbsPath.002").transform;
-        rack.parent = ship;
-        rack.position = new(10, 2.5f, 2);
+        rack.parent = ship.transform;
+        rack.position = new(10, 2.5f, 3);
         rack.eulerAngles = new(0, 90, 0);
         new GameObject("Terminal").AddComponent<Terminal>().groupCredits = 60;
-        new GameObject("ShipBuildModeManager").AddComponent<ShipBuildModeManager>();
-        var round = ship.gameObject.AddComponent<StartOfRound>();
+        ship.AddComponent<ShipBuildModeManager>();
+        var round = ship.AddComponent<StartOfRound>();
         round.IsServer = true;
-        foreach (var name in unlockables) {
-            round.unlockablesList.unlockables.Add(new() { unlockableName = name });
-        }
+        round.unlockablesList.unlockables.AddRange(Array.ConvertAll(unlockables, name => new UnlockableItem { unlockableName = name }));
         return round;
     }
 
@@ -29,7 +26,7 @@ public static class Program {
         round.LoadUnlockables();
         RunFrames();
         foreach (var placeable in FindObjectsOfType<PlaceableShipObject>()) {
-            Console.WriteLine($"{placeable.gameObject.name} {placeable.unlockableID} at {placeable.transform.position}, turned {placeable.transform.eulerAngles}");
+            Console.WriteLine($"{placeable.transform.name} {placeable.unlockableID} at {placeable.transform.position}, turned {placeable.transform.eulerAngles}");
         }
         Console.WriteLine($"Credits: {FindObjectOfType<Terminal>()?.groupCredits}");
     }

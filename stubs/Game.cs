@@ -1,7 +1,6 @@
 // Stand-in for the game.
 using System.Collections;
 using System.Collections.Generic;
-using Unity.Netcode;
 using UnityEngine;
 
 public class UnlockableItem {
@@ -13,15 +12,11 @@ public class UnlockablesList {
     public List<UnlockableItem> unlockables = new();
 }
 
-public class StartOfRound : NetworkBehaviour {
+public class StartOfRound : Unity.Netcode.NetworkBehaviour {
     public UnlockablesList unlockablesList = new();
     public List<int> savedUnlockables = new();
 
-    public void LoadUnlockables() {
-        foreach (var id in savedUnlockables) {
-            unlockablesList.unlockables[id].hasBeenUnlockedByPlayer = true;
-        }
-    }
+    public void LoadUnlockables() => savedUnlockables.ForEach(id => unlockablesList.unlockables[id].hasBeenUnlockedByPlayer = true);
 
     public void BuyShipUnlockableServerRpc(int unlockableID, int newGroupCreditsAmount) {
         FindObjectOfType<Terminal>().groupCredits = newGroupCreditsAmount;
@@ -34,8 +29,7 @@ public class StartOfRound : NetworkBehaviour {
         IEnumerator Spawn() {
             yield return null;
             var placeable = new GameObject(item.unlockableName).AddComponent<PlaceableShipObject>();
-            placeable.unlockableID = unlockableID;
-            placeable.transform.position = transform.position;
+            (placeable.unlockableID, placeable.transform.position) = (unlockableID, transform.position);
         }
     }
 }
@@ -54,7 +48,6 @@ public class ShipBuildModeManager : MonoBehaviour {
     private void Awake() => Instance = this;
 
     public void PlaceShipObject(Vector3 placementPosition, Vector3 placementRotation, PlaceableShipObject placeableObject, bool placementSFX) {
-        placeableObject.transform.position = placementPosition;
-        placeableObject.transform.eulerAngles = placementRotation;
+        (placeableObject.transform.position, placeableObject.transform.eulerAngles) = (placementPosition, placementRotation);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the loader's Harmony form PatchAll(Type), which Lib.Harmony lacks.
+// Stand-in for the loader's Harmony.PatchAll(Type).
 namespace HarmonyLib;
 
 public static class PatchAllType {

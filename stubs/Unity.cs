@@ -10,7 +10,7 @@ namespace UnityEngine;
 public struct Vector3(float x, float y, float z) {
     public float x = x, y = y, z = z;
 
-    public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
+    public override string ToString() => $"({x}, {y}, {z})";
 }
 
 public class Object {
@@ -24,15 +24,11 @@ public class Object {
 
     public static T[] FindObjectsOfType<T>() => live.OfType<T>().ToArray();
 
-    public static void Destroy(Object obj) => live.RemoveAll(o => o == obj || o is MonoBehaviour c && c.gameObject == obj);
+    public static void Destroy(Object obj) => live.RemoveAll(o => o == obj || o is MonoBehaviour c && c.transform == (obj as GameObject)?.transform);
 
-    // Not in the engine.
-    public static void DestroyAll() {
-        live.Clear();
-        routines.Clear();
-    }
+    // Not in the engine: a new scene; frames run until no coroutine is left.
+    public static void DestroyAll() => (live, routines) = (new(), new());
 
-    // Not in the engine: runs frames until no coroutine is left.
     public static void RunFrames() {
         while (routines.Count > 0) {
             routines.RemoveAll(routine => !routine.MoveNext());
@@ -43,24 +39,22 @@ public class Object {
 public class GameObject : Object {
     public Transform transform = new();
 
-    public GameObject(string name) => (this.name, transform.gameObject) = (name, this);
+    public GameObject(string name) => transform.name = name;
 
     public T AddComponent<T>() where T : MonoBehaviour, new() {
-        var component = new T { gameObject = this };
+        var component = new T { transform = transform };
         typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
         return component;
     }
 
-    // A path from the root.
-    public static GameObject Find(string name) => FindObjectsOfType<GameObject>().FirstOrDefault(g => g.transform.Path() == name);
+    public static GameObject Find(string path) => FindObjectsOfType<GameObject>().FirstOrDefault(g => g.transform.Path() == path);
 }
 
-public class Transform {
-    public GameObject gameObject;
+public class Transform : Object {
     public Transform parent;
     public Vector3 position, eulerAngles;
 
-    internal string Path() => (parent == null ? "" : parent.Path() + "/") + gameObject.name;
+    internal string Path() => (parent == null ? "" : parent.Path() + "/") + name;
 
     public Vector3 TransformPoint(Vector3 v) {
         var angle = eulerAngles.y * MathF.PI / 180;
@@ -70,15 +64,9 @@ public class Transform {
 }
 
 public class MonoBehaviour : Object {
-    public GameObject gameObject;
+    public Transform transform;
 
-    public Transform transform => gameObject.transform;
-
-    public void StartCoroutine(IEnumerator routine) {
-        if (routine.MoveNext()) {
-            routines.Add(routine);
-        }
-    }
+    public void StartCoroutine(IEnumerator routine) => routines.Add(routine);
 }
 
 // Lasts one frame.
