@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace NewGameMirrorDecor {
 
-    [BepInPluginAttribute(modGUID, modName, modVersion)]
+    [BepInPlugin(modGUID, modName, modVersion)]
     public class NewGameMirrorDecor : BaseUnityPlugin {
 
         public const string modGUID = "Peldador.NewGameMirrorDecor";
@@ -19,7 +19,7 @@ namespace NewGameMirrorDecor {
         private readonly Harmony harmony = new Harmony(modGUID);
 
         private void Awake() {
-            Log = this.Logger;
+            Log = Logger;
             harmony.PatchAll(typeof(UnlockMirrorOnStart));
         }
     }
