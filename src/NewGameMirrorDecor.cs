@@ -73,7 +73,7 @@ namespace NewGameMirrorDecor {
             __instance.BuyShipUnlockableServerRpc(mirrorId, terminal.groupCredits);
             NewGameMirrorDecor.Log.LogInfo("Unlocked `Mirror`.");
 
-            // The patch class is static, so the coroutine runs on the StartOfRound instance.
+            // The patch is static, so the coroutine runs on the StartOfRound instance.
             __instance.StartCoroutine(FindAndMoveMirror(mirrorId));
         }
 
@@ -105,13 +105,11 @@ namespace NewGameMirrorDecor {
                 yield break;
             }
 
-            float mirrorY = mirrorObj.transform.position.y;
-
             Vector3 rackOffset = new Vector3(-1.84f, -0.06f, -0.16f);
             // The offset is in the rack's local space, so it follows the rack's rotation.
             Vector3 mirrorPos = rack.transform.TransformPoint(rackOffset);
             // Only x and z come from the rack; the mirror keeps its spawned height.
-            mirrorPos.y = mirrorY;
+            mirrorPos.y = mirrorObj.transform.position.y;
 
             Vector3 mirrorRot = new Vector3(270f, -90f, 90f);
             ShipBuildModeManager.Instance.PlaceShipObject(mirrorPos, mirrorRot, mirrorObj, false);
